@@ -1,16 +1,27 @@
 using System;
 using IPETRONIK.IPEmotion.Acquisition.MalApi;
+using ZalroNex.Configuration;
 
 namespace ZalroNex.Example
 {
     /// <summary>
     /// Does the host program's part: builds a Modbus master system node with one device node per
-    /// name, attaches the plug-in's extensions and calls their hooks in the host's order.
+    /// name, attaches the plug-in's extensions and calls their hooks in the host's order. With
+    /// --select-code DIRECTION FORMAT INPUTCODE OUTPUTCODE SINGLE it shows the function-code dialog.
     /// </summary>
     public static class Program
     {
+        [STAThread]
         public static int Main(string[] args)
         {
+            if (args.Length == 6 && args[0] == "--select-code")
+            {
+                FormSelectCode form = new FormSelectCode();
+                form.Init(int.Parse(args[1]), int.Parse(args[2]), int.Parse(args[3]), int.Parse(args[4]), bool.Parse(args[5]));
+                Console.WriteLine(form.ShowDialog());
+                return 0;
+            }
+
             PlainMalNode systemNode = CreateSystemNode(args);
             systemNode.MalDescription = new MalDescription();
             InitExtensions(systemNode);
