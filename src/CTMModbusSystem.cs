@@ -147,20 +147,23 @@ namespace ZalroNex
                 uint uiLicense = 0;
                 try
                 {
-                    // Reads the host's licence code for LIZENZ. The value is not evaluated further
-                    // in this method.
+                    // Reads the host's licence code for LIZENZ.
                     uiLicense = m_PublicMalNode.MalDescription.GetLicenseCode(LIZENZ);
                 }
                 catch (Exception E1)
                 {
                     strMessage = strCallingMethod;
                     strMessage += ", Exception: " + E1.ToString();
-                    // On failure, an error is logged on the shared node and the method returns.
-                    // The exception text is kept only in strMessage.
-                    m_PublicMalNode.AddLoggingError(System.DateTime.Now, "InitAfterLoad");
+                    // On failure, the calling hook and the exception are logged on the shared node
+                    // and the method returns.
+                    m_PublicMalNode.AddLoggingError(System.DateTime.Now, strMessage);
                     return;
                    
                 }
+
+                // Without a licence, the trial decides.
+                if (uiLicense == LICENSE_DEMO)
+                    CheckDemoExpiration();
                 
             }
 
@@ -177,7 +180,7 @@ namespace ZalroNex
 
         public void InitAfterLoad()
         {
-            CheckLicenseKey("InitAfterUserCreate");
+            CheckLicenseKey("InitAfterLoad");
         }
 
         public void CleanupBeforeUserDelete()
