@@ -318,7 +318,7 @@ namespace ZalroNex.Configuration
         /// to bottom. A value outside these ranges checks no button and leaves the designer
         /// default.
         /// </summary>
-        public void Init( int iDataDirection, int iDataFormat, int iFunctionCodeInput, int iFunctionCodeOutput, bool iSingle )
+        public void Init( int iDataDirection, int iDataFormat, int iFunctionCodeInput, int iFunctionCodeOutput, bool bSingle )
         {
             switch( iDataDirection )
             {
@@ -363,7 +363,7 @@ namespace ZalroNex.Configuration
 
             // Lists must be filled before the combo texts are set, since Items.Clear would
             // otherwise wipe a matching selection.
-            InitFunctionCodeLists( iDataDirection, iDataFormat, iSingle );
+            InitFunctionCodeLists( iDataDirection, iDataFormat, bSingle );
 
             // Setting Text rather than SelectedIndex lets a stored code that is not in the list
             // still show; an unknown code shows as empty text.
@@ -375,7 +375,7 @@ namespace ZalroNex.Configuration
         /// Rebuilds both combo lists for a format. Bits read with codes 1 and 2, registers with 3
         /// and 4.
         /// </summary>
-        private void InitFunctionCodeLists( int iDataDirection, int iDataFormat, bool iSingle )
+        private void InitFunctionCodeLists( int iDataDirection, int iDataFormat, bool bSingle )
         {
             cbFunctionCodeInput.Items.Clear();
 
@@ -403,16 +403,16 @@ namespace ZalroNex.Configuration
             switch( iDataFormat )
             {
                 case 0: // Bit
-                    // Single writes are offered only when iSingle is set; the multiple form is
+                    // Single writes are offered only when bSingle is set; the multiple form is
                     // always listed.
-                    if( iSingle )
+                    if( bSingle )
                         cbFunctionCodeOutput.Items.Add( GetFunctionCodeText( 5 ) );
                     cbFunctionCodeOutput.Items.Add( GetFunctionCodeText( 15 ) );
                     break;
 
                 case 1: // 16 Bit Int
                 case 2: // 16 Bit Unsigned Int
-                    if( iSingle )
+                    if( bSingle )
                         cbFunctionCodeOutput.Items.Add( GetFunctionCodeText( 6 ) );
                     cbFunctionCodeOutput.Items.Add( GetFunctionCodeText( 16 ) );
                     break;
