@@ -63,9 +63,9 @@ namespace ZalroNex.Configuration {
         /// <summary>
         ///   Looks up a localized string similar to Read Coil (1).
         /// </summary>
-        internal static string MsfReadCoil {
+        internal static string MsgReadCoil {
             get {
-                return ResourceManager.GetString("MsfReadCoil", resourceCulture);
+                return ResourceManager.GetString("MsgReadCoil", resourceCulture);
             }
         }
         

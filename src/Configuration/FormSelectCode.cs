@@ -458,7 +458,7 @@ namespace ZalroNex.Configuration
             switch( iFunctionCode )
             {
                 case 1:
-                    sRet = ConfigurationMessages.MsfReadCoil;
+                    sRet = ConfigurationMessages.MsgReadCoil;
                     break;
                 case 2:
                     sRet = ConfigurationMessages.MsgReadInputDiscrete;
