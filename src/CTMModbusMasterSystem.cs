@@ -1,10 +1,9 @@
 using IPETRONIK.IPEmotion.Acquisition.MalApi;
-using ZalroNex;
 
 
 namespace ZalroNex
 {
-    #region CTMModbusSystem
+    #region CTMModbusMasterSystem
     /// <summary>
     /// Modbus System related implementation class which is attached to the MAL Master node
     /// Defines the behavior of the Modbus System object for master
